@@ -166,6 +166,20 @@ namespace ImgParser
 			GetGradient( p.X, p.Y, ref grad, ref direct);
 		}
 
+		/// <summary>
+		/// The Sobel gradient of the grey levels at (x, y): its strength in grad, its direction in
+		/// direct. Pixels beyond the edge repeat the edge pixel.
+		/// </summary>
+		public void GetGradient(int x, int y, ref double grad, ref Direction direct)
+		{
+			int gx = GetPointGrayscale(x+1,y-1)+2*GetPointGrayscale(x+1,y)+GetPointGrayscale(x+1,y+1)
+				-GetPointGrayscale(x-1,y-1)-2*GetPointGrayscale(x-1,y)-GetPointGrayscale(x-1,y+1);
+			int gy = GetPointGrayscale(x-1,y+1)+2*GetPointGrayscale(x,y+1)+GetPointGrayscale(x+1,y+1)
+				-GetPointGrayscale(x-1,y-1)-2*GetPointGrayscale(x,y-1)-GetPointGrayscale(x+1,y-1);
+			grad = Math.Sqrt(gx*gx+gy*gy);
+			direct = new Direction(gx,gy);
+		}
+
 		public GrayPoint GetBorderPoint(GrayPoint a, int size, Direction direct)
 		{
 			double angle,temp;

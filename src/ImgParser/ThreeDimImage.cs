@@ -130,6 +130,76 @@ namespace ImgParser
 			get {return m_elementList;}
 			set {m_elementList=value;}
 		}
+		/// <summary>
+		/// Meshes each slice that has an outline with the 2D mesher and stands every square on it
+		/// as an 8-node brick from slice z to z+1: nodes 1-4 at z, 5-8 above them, then the zone.
+		/// ElementList gets one list of bricks a slice, SliceToElement points each slice at its
+		/// list, and ElementList stays null when no brick is made. A brick face that no other
+		/// brick shares goes to SurfaceElementList as its four nodes, the brick and the face's
+		/// signed axis (+-1 x, +-2 y, +-3 z).
+		/// </summary>
+		public void MeshImage()
+		{
+			int current=Work2DImgIndex;
+			m_nodeList=new ArrayList();
+			m_surfaceElementList=new ArrayList();
+			m_elementList=null;
+			ArrayList elementList=new ArrayList();
+			Hashtable nodeIndex=new Hashtable();
+			Hashtable faceCount=new Hashtable();
+			ArrayList faces=new ArrayList();
+			int[,] faceNodes=new int[6,5]{{0,3,2,1,-3},{4,5,6,7,3},{0,1,5,4,-2},{2,3,7,6,2},{0,4,7,3,-1},{1,2,6,5,1}};
+			int brickNo=0;
+			for(int z=0;z<FileNumber;z++)
+			{
+				ArrayList slice=new ArrayList();
+				m_sliceToElement[z]=elementList.Count;
+				elementList.Add(slice);
+				if(Outlines[z]==null||Outlines[z].PointCount==0)
+					continue;
+				Work2DImgIndex=z;
+				TwoDimImage img=Work2DImg;
+				img.Outline=new Line((ArrayList)Outlines[z].PointList.Clone());
+				img.ElementSize=m_elementSize;
+				img.MaterialZoneTable=MaterialZoneTable;
+				img.MaterialZoneNo=MaterialZoneNo;
+				img.MeshImage();
+				foreach(int[] el in img.ElementList)
+				{
+					int[] brick=new int[9];
+					for(int k=0;k<8;k++)
+					{
+						GrayPoint p=(GrayPoint)img.NodeList[el[k%4]];
+						p=new GrayPoint(p.X,p.Y,z+k/4,0);
+						string key=p.X+","+p.Y+","+p.Z;
+						if(!nodeIndex.ContainsKey(key))
+						{
+							nodeIndex[key]=m_nodeList.Count;
+							m_nodeList.Add(p);
+						}
+						brick[k]=(int)nodeIndex[key];
+					}
+					brick[8]=el[4];
+					slice.Add(brick);
+					for(int f=0;f<6;f++)
+					{
+						int[] face=new int[]{brick[faceNodes[f,0]],brick[faceNodes[f,1]],brick[faceNodes[f,2]],brick[faceNodes[f,3]],brickNo,faceNodes[f,4]};
+						int[] sorted=new int[]{face[0],face[1],face[2],face[3]};
+						Array.Sort(sorted);
+						string key=string.Join(",",sorted);
+						faceCount[key]=faceCount.ContainsKey(key)?(int)faceCount[key]+1:1;
+						faces.Add(new object[]{key,face});
+					}
+					brickNo++;
+				}
+			}
+			foreach(object[] f in faces)
+				if((int)faceCount[f[0]]==1)
+					m_surfaceElementList.Add(f[1]);
+			Work2DImgIndex=current;
+			if(brickNo>0)
+				m_elementList=elementList;
+		}
 		public void Dispose()
 		{
 			m_elementList=null;

@@ -61,6 +61,32 @@ namespace ImgParser
 			set {m_elementList=value;}
 		}
 		/// <summary>
+		/// The number of pixels of each grey level 0 to 255, counted anew at each read.
+		/// </summary>
+		public int[] Histogram
+		{
+			get
+			{
+				m_histogram=new int[256];
+				for(int i=0;i<XPixelNo;i++)
+					for(int j=0;j<YPixelNo;j++)
+						m_histogram[GetPointGrayscale(i,j)]++;
+				return m_histogram;
+			}
+		}
+		/// <summary>
+		/// The material zone of the w x h square at (x, y): the zone that MaterialZoneTable gives
+		/// the mean grey level of its pixels.
+		/// </summary>
+		public int GetMaterialZone(int x, int y, int w, int h)
+		{
+			int sum=0;
+			for(int i=0;i<w;i++)
+				for(int j=0;j<h;j++)
+					sum+=GetPointGrayscale(x+i,y+j);
+			return MaterialZoneTable[sum/(w*h)];
+		}
+		/// <summary>
 		/// Meshes the area inside the outline into square elements. Each element is int[5]: four
 		/// node indices, then a material zone. With no outline points it returns at once and leaves
 		/// earlier lists alone.
