@@ -168,8 +168,8 @@ namespace ImageParser
             savefiledialog.RestoreDirectory = true;
             if (savefiledialog.ShowDialog() == DialogResult.OK)
             {
-                // Save is called with no format argument.
-                NEW_IMAGE.Save(savefiledialog.FileName);
+                // Without a format argument a new bitmap is written as PNG, so BMP is named.
+                NEW_IMAGE.Save(savefiledialog.FileName, System.Drawing.Imaging.ImageFormat.Bmp);
                 Filename = savefiledialog.FileName;
             }
         }

@@ -132,7 +132,7 @@ namespace ImgParser
 							{
 								foreach(DataColumn dataColumn in m_dataTable.Columns)
 								{
-									binWriter.Write((float)dataRow[dataColumn]);
+									binWriter.Write(Convert.ToSingle(dataRow[dataColumn]));
 								}
 							}
 							binWriter.Close();
