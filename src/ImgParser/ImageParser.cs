@@ -2866,8 +2866,8 @@ public partial class ImageParser : System.Windows.Forms.Form
 		newWriter=new StreamWriter("fixedNodes.txt");
 		// Nodes shared by several locked faces appear more than once in the sorted list. A value
 		// is written only where the next entry differs, which avoids repeating a node.
-		for(int i=1; i<lockedSurface.Count;i++)
-			if((int)lockedSurface[i]!=(int)lockedSurface[i-1])
+		for(int i=1; i<=lockedSurface.Count;i++)
+			if(i==lockedSurface.Count||(int)lockedSurface[i]!=(int)lockedSurface[i-1])
 			{
 				newWriter.Write("D,  {0,5}",(int)lockedSurface[i-1]);
 				newWriter.WriteLine(",UX  , 0.0000000    ,  0.00000000");
