@@ -61,7 +61,9 @@ namespace ImgParser
 		{
 			try
 			{
-				RawData = new Bitmap(filePath);
+				// A 32-bit copy of the file's picture, so SetPixel (Cut) works on indexed GIFs and JPEGs too.
+				using(Bitmap file = new Bitmap(filePath))
+					RawData = new Bitmap(file);
 			}
 			catch (Exception e)
 			{

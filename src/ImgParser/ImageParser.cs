@@ -2288,7 +2288,7 @@ public partial class ImageParser : System.Windows.Forms.Form
 			col.ColumnName = "Z Coordinate";
 			dt.Columns.Add(col);
 			DataRow row;
-			for(int i=0;i<work2DImg.NodeList.Count;i++)
+			for(int i=0;i<threeDImg.NodeList.Count;i++)
 			{
 				row = dt.NewRow();
 				row["Node#"] = i+1;
@@ -2814,6 +2814,7 @@ public partial class ImageParser : System.Windows.Forms.Form
 		}
 		// The surviving index values point back into suface, because each centroid was created
 		// with the face's position as its Index.
+		threeDImg.SurfaceElementList = new ArrayList();
 		for(int i=0;i<checkNodes.Count;i++)
 		{
 			int index=((IndexedNode)checkNodes[i]).Index;

@@ -109,7 +109,7 @@ public partial class ImageParser
 			foreach(object o in threeDImg.ElementList)
 				elements += o is ArrayList ? ((ArrayList)o).Count : 1;
 		MessageBox.Show(string.Format("Slices: {0}\nNodes: {1}\nElements: {2}\nSurface elements: {3}\nElement size: {4} pixels\nX scale: {5} unit/pixel\nY scale: {6} unit/pixel\nZ scale: {7} unit/slice\nMaterial zones: {8}",
-			threeDImg.SliceFileNames==null?0:threeDImg.FileNumber,threeDImg.NodeList.Count,elements,threeDImg.SurfaceElementList.Count,
+			threeDImg.SliceFileNames==null?0:threeDImg.FileNumber,threeDImg.NodeList==null?0:threeDImg.NodeList.Count,elements,threeDImg.SurfaceElementList==null?0:threeDImg.SurfaceElementList.Count,
 			threeDImg.ElementSize,threeDImg.XScale,threeDImg.YScale,threeDImg.ZScale,threeDImg.MaterialZoneNo),
 			"Summary of the 3D mesh");
 	}

@@ -181,6 +181,31 @@ namespace Tests
         }
 
         [Fact]
+        public void AnOpenedGifTakesTheCutsBlackPixels()
+        {
+            string gif = Path.Combine(Path.GetTempPath(), "imgparser-" + Guid.NewGuid().ToString("N") + ".gif");
+            Shape(40).Save(gif, ImageFormat.Gif);
+            TwoDimImage image = new TwoDimImage(gif);
+            image.RawData.SetPixel(50, 50, Color.Black);
+            Assert.Equal(0, image.RawData.GetPixel(50, 50).R);
+        }
+
+        [Fact]
+        public void NodeTableListsTheBodysNodesAfterASliceChange()
+        {
+            using (ImgParser.ImageParser parser = new ImgParser.ImageParser())
+            {
+                ThreeDimImage body = new ThreeDimImage();
+                body.NodeList = new ArrayList { new GrayPoint(1, 2, 0, 0), new GrayPoint(3, 4, 1, 0) };
+                Private(parser, "threeDImg", body);
+                Private(parser, "work2DImg", new TwoDimImage(Shape(40)));
+                Click(parser, "outputNodes3D_Click");
+                DataShowWindow window = Application.OpenForms.OfType<DataShowWindow>().Last();
+                Assert.Equal(2, ((System.Data.DataTable)Private(window, "m_dataTable")).Rows.Count);
+            }
+        }
+
+        [Fact]
         public void XyFigurePointsTurnIntoAxisUnits()
         {
             XYImage figure = new XYImage(new Bitmap(120, 120));
@@ -209,6 +234,8 @@ namespace Tests
             };
             body.NodeList = new ArrayList(nodes);
             body.ElementList = new ArrayList { new[] { 1, 2, 3, 4, 5, 6, 7, 8, 1 }, new[] { 9, 13, 14, 10, 11, 15, 16, 12, 1 } };
+            // A face left from an earlier mesh: Check's surface holds only the faces it finds.
+            body.SurfaceElementList = new ArrayList { new[] { 1, 2, 3, 4, 0, 1 } };
             string dir = Path.Combine(Path.GetTempPath(), "imgparser-check-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             string cwd = Directory.GetCurrentDirectory();
