@@ -114,6 +114,8 @@ namespace ImageParser
             
             foreach (PALETTE p in Program.Project.PalettesAll)
                 p.Reset();
+            foreach (CBLOCK b in Program.Project.Blocks)
+                b.Palette = null;
             ResumeLayout();
             Refresh();
             OpenFileDialog open = new OpenFileDialog();
@@ -399,6 +401,10 @@ namespace ImageParser
                 Program.Project.Source = new CIMAGE(i);
                 Program.Project.Source.Location = new Point(x, y);
                 Program.Project.Source.OnLocationChange += panelMain.Invalidate;
+                // The file's sprites replace those already there, as New clears them.
+                FLPSprites.Controls.Clear();
+                Program.Project.Sprites.Clear();
+                Program.Project.SpriteRecords.Clear();
                 
                 int e;
 

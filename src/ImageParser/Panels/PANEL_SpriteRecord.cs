@@ -27,11 +27,11 @@ namespace ImageParser.Panels
             comboPalette.DropDownStyle = ComboBoxStyle.DropDownList;
             comboPalette.Items.AddRange(new object[] { "Palette 1", "Palette 2", "Palette 3", "Palette 4" });
             comboPalette.SelectedIndex = Array.IndexOf(Program.Project.PalettesSprites, sprite.Palette);
-            comboPalette.SetBounds(80, 6, 70, 21);
+            comboPalette.SetBounds(86, 6, 68, 21);
             comboPalette.SelectedIndexChanged += comboPalette_SelectedIndexChanged;
 
             buttonDelete.Text = "Delete";
-            buttonDelete.SetBounds(155, 5, 50, 23);
+            buttonDelete.SetBounds(157, 5, 48, 23);
             buttonDelete.Click += buttonDelete_Click;
 
             Controls.Add(comboPalette);
@@ -55,7 +55,7 @@ namespace ImageParser.Panels
         {
             base.OnPaint(e);
             e.Graphics.DrawString("#" + sprite.ID + "\n" + sprite.Location.X + ", " + sprite.Location.Y, Font, Brushes.Black, 1, 2);
-            Rectangle preview = new Rectangle(42, 1, CSPRITE.SIZE * ZOOM, CSPRITE.SIZE * ZOOM);
+            Rectangle preview = new Rectangle(50, 1, CSPRITE.SIZE * ZOOM, CSPRITE.SIZE * ZOOM);
             e.Graphics.FillRectangle(Brushes.DimGray, preview);
             CIMAGE source = Program.Project.Source;
             if (source == null || sprite.Palette == null) return;
