@@ -25,7 +25,8 @@ namespace ImageParser
         {
             Filename = filename;
             InitializeComponent();
-            IMAGE = new Bitmap(filename);
+            // Read from memory, so the file is not held open and Save may write over it.
+            IMAGE = new Bitmap(new System.IO.MemoryStream(System.IO.File.ReadAllBytes(filename)));
             if(IMAGE.PixelFormat != System.Drawing.Imaging.PixelFormat.Format32bppArgb)
             {
                 Bitmap NEW_IMAGE = new Bitmap(IMAGE.Width, IMAGE.Height, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
@@ -33,12 +34,13 @@ namespace ImageParser
                 {
                     G.DrawImage(IMAGE, 0, 0, NEW_IMAGE.Width, NEW_IMAGE.Height);
                 }
+                IMAGE.Dispose();
                 IMAGE = NEW_IMAGE;
             }
             // Locked in the bitmap's own format, which is always 32bppArgb here, so each pixel
-            // fits one int; WriteOnly is passed although the pixels are only read.
+            // fits one int.
             System.Drawing.Imaging.BitmapData Bitmap_Data = IMAGE.LockBits(new Rectangle(0, 0, IMAGE.Width, IMAGE.Height),
-                System.Drawing.Imaging.ImageLockMode.WriteOnly, IMAGE.PixelFormat);
+                System.Drawing.Imaging.ImageLockMode.ReadOnly, IMAGE.PixelFormat);
             int[] bitmap_Array = new int[IMAGE.Width * IMAGE.Height];
             // Copies Width*Height ints from Scan0 with no per-row stride handling; this relies on
             // a 32bpp row being exactly Width*4 bytes.
@@ -102,7 +104,7 @@ namespace ImageParser
                 IMAGE = NEW_IMAGE;
             }
             System.Drawing.Imaging.BitmapData Bitmap_Data = IMAGE.LockBits(new Rectangle(0, 0, IMAGE.Width, IMAGE.Height),
-                System.Drawing.Imaging.ImageLockMode.WriteOnly, IMAGE.PixelFormat);
+                System.Drawing.Imaging.ImageLockMode.ReadOnly, IMAGE.PixelFormat);
             int[] bitmap_Array = new int[IMAGE.Width * IMAGE.Height];
             System.Runtime.InteropServices.Marshal.Copy(Bitmap_Data.Scan0, bitmap_Array, 0, bitmap_Array.Length);
             IMAGE.UnlockBits(Bitmap_Data);
@@ -156,8 +158,8 @@ namespace ImageParser
             // untouched so that Reset still restores the original.
             Bitmap NEW_IMAGE = new Bitmap(IMAGE.Width, IMAGE.Height, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
             using (Graphics G = Graphics.FromImage(NEW_IMAGE))
+            using (System.Drawing.Imaging.ImageAttributes imageAttributes = new System.Drawing.Imaging.ImageAttributes())
             {
-                System.Drawing.Imaging.ImageAttributes imageAttributes = new System.Drawing.Imaging.ImageAttributes();
                 imageAttributes.SetRemapTable(ColorMap, System.Drawing.Imaging.ColorAdjustType.Bitmap);
                 G.DrawImage(IMAGE, new Rectangle(0, 0, IMAGE.Width, IMAGE.Height), 0, 0, IMAGE.Width, IMAGE.Height, GraphicsUnit.Pixel, imageAttributes);
             }
@@ -172,6 +174,8 @@ namespace ImageParser
                 NEW_IMAGE.Save(savefiledialog.FileName, System.Drawing.Imaging.ImageFormat.Bmp);
                 Filename = savefiledialog.FileName;
             }
+            NEW_IMAGE.Dispose();
+            savefiledialog.Dispose();
         }
         private void CB_Confirm_Click(object sender, EventArgs e)
         {
@@ -196,8 +200,8 @@ namespace ImageParser
             }
             Bitmap NEW_IMAGE = new Bitmap(IMAGE.Width, IMAGE.Height, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
             using (Graphics G = Graphics.FromImage(NEW_IMAGE))
+            using (System.Drawing.Imaging.ImageAttributes imageAttributes = new System.Drawing.Imaging.ImageAttributes())
             {
-                System.Drawing.Imaging.ImageAttributes imageAttributes = new System.Drawing.Imaging.ImageAttributes();
                 imageAttributes.SetRemapTable(ColorMap, System.Drawing.Imaging.ColorAdjustType.Bitmap);
                 G.DrawImage(IMAGE, new Rectangle(0, 0, IMAGE.Width, IMAGE.Height), 0, 0, IMAGE.Width, IMAGE.Height, GraphicsUnit.Pixel, imageAttributes);
             }

@@ -357,7 +357,8 @@ namespace ImageParser
                     writer.Write(s.ID);
                     writer.Write(s.Location.X);
                     writer.Write(s.Location.Y);
-                    int index = 0;
+                    // As for blocks, the number of sprite palettes marks "no palette" for Open.
+                    int index = Program.Project.PalettesSprites.Length;
 
                     for (int h = 0; h < Program.Project.PalettesSprites.Length; h++)
                     {

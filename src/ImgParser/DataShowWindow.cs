@@ -85,8 +85,7 @@ namespace ImgParser
 
 				if(saveFileDialog1.ShowDialog() == DialogResult.OK)
 				{
-					Stream stream = saveFileDialog1.OpenFile();
-
+					using(Stream stream = saveFileDialog1.OpenFile())
 					switch(saveFileDialog1.FilterIndex)
 					{
 						case 1:

@@ -421,7 +421,7 @@ namespace ImgParser
 			if(StartPoint.Equals(EndPoint))
 			{
 				PointList.Insert(0,PointList[PointList.Count-2]);
-				PointList.Add(this.PointList[1]);
+				PointList.Add(this.PointList[2]);
 			}
 			try
 			{

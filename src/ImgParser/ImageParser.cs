@@ -1726,7 +1726,6 @@ public partial class ImageParser : System.Windows.Forms.Form
                                 Line l = roiImg.GetBorderLine(workLine.EndPoint, p);
                                 DrawLine(l);
                                 workLine.PointList.AddRange(l.PointList);
-                                work2DImg.Outline.PointList.Add(p);
                             }
                             else if (!workLine.PointList.Contains(p))
                             {
@@ -2463,6 +2462,7 @@ public partial class ImageParser : System.Windows.Forms.Form
 
 	private void nodeFile_Click(object sender, System.EventArgs e)
 	{
+		StreamReader sr=null;
 		try
 		{
 			OpenFileDialog Dlg = new OpenFileDialog();
@@ -2471,7 +2471,7 @@ public partial class ImageParser : System.Windows.Forms.Form
 			Dlg.RestoreDirectory = true;
 			if(Dlg.ShowDialog()==DialogResult.OK)
 			{
-				StreamReader sr=new StreamReader(Dlg.FileName);
+				sr=new StreamReader(Dlg.FileName);
 				ArrayList nodeList = new ArrayList();
 				char[] separator = new char[] {',',' ','\t'};
 				string buff;
@@ -2526,6 +2526,11 @@ public partial class ImageParser : System.Windows.Forms.Form
 		{
 			MessageBox.Show("Open Node file: "+er.ToString());
 		}
+		finally
+		{
+			if(sr!=null)
+				sr.Close();
+		}
 	}
 
 	private void writeNodesFile_Click(object sender, System.EventArgs e)
@@ -2547,6 +2552,7 @@ public partial class ImageParser : System.Windows.Forms.Form
 
 	private void elementFile_Click(object sender, System.EventArgs e)
 	{
+		StreamReader sr=null;
 		try
 		{
 			if(threeDImg==null||threeDImg.NodeList==null)
@@ -2560,7 +2566,7 @@ public partial class ImageParser : System.Windows.Forms.Form
 			Dlg.RestoreDirectory = true;
 			if(Dlg.ShowDialog()==DialogResult.OK)
 			{
-				StreamReader sr=new StreamReader(Dlg.FileName);
+				sr=new StreamReader(Dlg.FileName);
 				ArrayList elementList = new ArrayList();
 				char[] separator = new char[] {',',' ','\t'};
 				string buff;
@@ -2596,10 +2602,16 @@ public partial class ImageParser : System.Windows.Forms.Form
 		{
 			MessageBox.Show("Open Node file: "+er.ToString());
 		}
+		finally
+		{
+			if(sr!=null)
+				sr.Close();
+		}
 	}
 
 	private void displacementFile_Click(object sender, System.EventArgs e)
 	{
+		StreamReader sr=null;
 		try
 		{
 			if(threeDImg==null||threeDImg.NodeList==null)
@@ -2613,7 +2625,7 @@ public partial class ImageParser : System.Windows.Forms.Form
 			Dlg.RestoreDirectory = true;
 			if(Dlg.ShowDialog()==DialogResult.OK)
 			{
-				StreamReader sr=new StreamReader(Dlg.FileName);
+				sr=new StreamReader(Dlg.FileName);
 				ArrayList displacement = new ArrayList();
 				char[] separator = new char[] {',',' ','\t'};
 				string buff;
@@ -2661,6 +2673,11 @@ public partial class ImageParser : System.Windows.Forms.Form
 		catch(Exception er)
 		{
 			MessageBox.Show("Open displacement file: "+er.ToString());
+		}
+		finally
+		{
+			if(sr!=null)
+				sr.Close();
 		}
 	}
 
@@ -2799,7 +2816,7 @@ public partial class ImageParser : System.Windows.Forms.Form
 				&&Math.Abs(node.Y-lastNode.Y)<double.Epsilon
 				&&Math.Abs(node.Z-lastNode.Z)<double.Epsilon)
 			{
-				if(lastNode.Index==0)
+				if(lastNode.Index==-1)
 				{
 					writeCheck.WriteLine("More than two surface elements overlapped at:");
 					for(int j=0;j<((int[])suface[node.Index]).Length;j++)

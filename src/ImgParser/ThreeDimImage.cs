@@ -38,7 +38,8 @@ namespace ImgParser
 			this.SliceFileNames=fileNames;
 			Array.Sort(SliceFileNames);
 			this.Work2DImgIndex=0;
-			RoiRect=new Rectangle(new Point(0,0),(new Bitmap(SliceFileNames[Work2DImgIndex])).Size);
+			using(Bitmap first=new Bitmap(SliceFileNames[Work2DImgIndex]))
+				RoiRect=new Rectangle(new Point(0,0),first.Size);
 			// Both arrays hold one entry per slice, indexed by Work2DImgIndex.
 			m_sliceToElement = new int[FileNumber];
 			Outlines = new Line[FileNumber];
@@ -76,7 +77,8 @@ namespace ImgParser
 				// either side matches the full image, the full slice is used.
 				if (RoiRect.Height<image.Height)
 						if (RoiRect.Width<image.Width)
-						image=image.Clone(RoiRect, System.Drawing.Imaging.PixelFormat.DontCare);
+						using(Bitmap whole=image)
+							image=whole.Clone(RoiRect, System.Drawing.Imaging.PixelFormat.DontCare);
 				m_work2DImg =new TwoDimImage(image);
 				return m_work2DImg;
 			}
