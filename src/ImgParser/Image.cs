@@ -6,7 +6,7 @@ using System.Drawing.Imaging;
 
 namespace ImgParser
 {
-	public partial class Image:IDisposable
+	public class Image:IDisposable
 	{
 		// Pixel number in X axis of a Image.
 		protected int m_xPixelNo;
@@ -103,7 +103,7 @@ namespace ImgParser
 
 		public byte GetPointGrayscale(int i, int j)
 		{
-			int h, b, g;
+			int r, g, b;
 
 			try
 			{
@@ -111,11 +111,11 @@ namespace ImgParser
 				i  = ( i   < 0               ) ? 0 : i;
 				j  = ( j   < this.YPixelNo-1 ) ? j : (this.YPixelNo-1);
 				j  = ( j   < 0               ) ? 0 : j;
-				h  = RawData.GetPixel(	i, j ).ToArgb( );
-				b  = ( h & 0xff0000 ) >> 16;
-				g  = ( h & 0x00ff00 ) >> 8;
-				h &=   0x0000ff;		
-				return ( byte ) ( b*0.299 + g*0.587 + h*0.114 );
+				b  = RawData.GetPixel(	i, j ).ToArgb( );
+				r  = ( b & 0xff0000 ) >> 16;
+				g  = ( b & 0x00ff00 ) >> 8;
+				b &=   0x0000ff;		
+				return ( byte ) ( r*0.299 + g*0.587 + b*0.114 );
 			}
 			catch(Exception e)
 			{
@@ -186,11 +186,11 @@ namespace ImgParser
 		{
 			double angle,temp;
 			GrayPoint maxPoint;
-			double maxValue, maxAngle;
+			double maxValue, grad;
 
 			maxPoint=a;
 			maxValue=0;
-			maxAngle=0;
+			grad=0;
 			angle=Math.Atan2(direct.Y,direct.X)-Math.PI/4;
 			
 			for(int i=0;i<=size;i++)
@@ -202,18 +202,16 @@ namespace ImgParser
 						continue;
 					}
 					GrayPoint an=new GrayPoint(i,j);
-					int rotatedX=(int)Math.Round((double)an.X*Math.Cos(angle)-(double)an.Y*Math.Sin(angle));
-					an.Y=(int)Math.Round((double)an.X*Math.Sin(angle)+(double)an.Y*Math.Cos(angle));
+					int rotatedX=(int)Math.Round(an.X*Math.Cos(angle)-an.Y*Math.Sin(angle));
+					an.Y=(int)Math.Round(an.X*Math.Sin(angle)+an.Y*Math.Cos(angle));
 					an.X=rotatedX;
 					an.X+=a.X;
 					an.Y+=a.Y;
 					an=Normalize(an);
 					Direction dir2=new Direction(a,an);
-					GetGradient(an,ref maxAngle,ref dir2);
-					Direction tempdir=dir2;
-					GetGradient(an,ref maxAngle,ref tempdir);
+					GetGradient(an,ref grad,ref dir2);
 						
-					temp=maxAngle/(Line.Distance(a,an)-0.9)/(Line.Distance(a,an)-0.9);
+					temp=grad/(Line.Distance(a,an)-0.9)/(Line.Distance(a,an)-0.9);
 						
 					if(temp>maxValue && an.Grayscale !=0 && Math.Abs(an.Grayscale-a.Grayscale)<defaultGrayscaleThreshold)
 					{
@@ -232,15 +230,15 @@ namespace ImgParser
 			Direction direction;
 			GrayPoint maxPoint=a;
 			double maxValue=0;
-			double curAngle=0;
+			double grad=0;
 			for(int i=-size;i<=size;i++)
 			{
 				for(int j=-size;j<=size;j++)
 				{
 					GrayPoint p=Normalize(new GrayPoint(i+a.X,j+a.Y));
 					direction=new Direction(a,p);
-					GetGradient(p,ref curAngle,ref direction);
-					temp=curAngle/(Line.Distance(a,p)+0.1)/(Line.Distance(a,p)+0.1);
+					GetGradient(p,ref grad,ref direction);
+					temp=grad/(Line.Distance(a,p)+0.1)/(Line.Distance(a,p)+0.1);
 					if(temp > maxValue && p.Grayscale!=0 && Math.Abs(p.Grayscale-a.Grayscale)<defaultGrayscaleThreshold)
 					{
 						maxPoint=p;
@@ -326,7 +324,7 @@ namespace ImgParser
 		}
 
 
-		#region IDisposable ≥…‘±
+		#region IDisposable Members
 
 
 
@@ -520,8 +518,8 @@ namespace ImgParser
 			try
 			{
 				GrayPoint p2 = (GrayPoint)PointList[0];
-				p2.X = (int)((double)p2.X/(double)size+0.5)*size;
-				p2.Y = (int)((double)p2.Y/(double)size+0.5)*size;
+				p2.X = (int)((double)p2.X/size+0.5)*size;
+				p2.Y = (int)((double)p2.Y/size+0.5)*size;
 				p2.Grayscale = 0;
 				result.Add(p2);
 				GrayPoint p1 = p2;
@@ -531,7 +529,7 @@ namespace ImgParser
 					p1 = (GrayPoint)this.PointList[i];
 
 					distance = Distance(p2,p1);
-					while(distance >= (double)size)
+					while(distance >= size)
 					{
 						Direction d = new Direction(p2,p1);
 						if(Math.Abs(d.X)>Math.Abs(d.Y))
@@ -562,8 +560,8 @@ namespace ImgParser
 					}
 				}
 				
-				p1.X = (int)((double)p1.X/(double)size+0.5)*size;
-				p1.Y = (int)((double)p1.Y/(double)size+0.5)*size;
+				p1.X = (int)((double)p1.X/size+0.5)*size;
+				p1.Y = (int)((double)p1.Y/size+0.5)*size;
 				p1.Grayscale = 0;
 				p2 = (GrayPoint)result[result.Count-1];
 				distance = Distance(p2,p1);
@@ -590,7 +588,7 @@ namespace ImgParser
 		}
 
 
-		#region IDisposable ≥…‘±
+		#region IDisposable Members
 
 
 		public void Dispose()

@@ -9,7 +9,7 @@ namespace ImgParser
 	/// <summary>
 	/// Summary description for TwoDimImage.
 	/// </summary>
-	public partial class TwoDimImage:Image,IDisposable
+	public class TwoDimImage:Image,IDisposable
 	{
 		protected int[] m_histogram;
 		protected Line m_outline;
@@ -255,22 +255,22 @@ namespace ImgParser
 			if (index<0) 
 				return false;
 			startIndex=index+1;
-			GrayPoint preP,llP;
+			GrayPoint preP,nextP;
 			if (index==0)
 			{
 				// At index 0 the point before it is PointCount-2, because the last point repeats
 				// the first.
 				preP=(GrayPoint)m_outline.PointList[m_outline.PointCount-2];
-				llP=(GrayPoint)m_outline.PointList[1]; 
+				nextP=(GrayPoint)m_outline.PointList[1]; 
 			}
 			else
 			{
 				preP=(GrayPoint)m_outline.PointList[index-1];
-				llP=(GrayPoint)m_outline.PointList[index+1];
+				nextP=(GrayPoint)m_outline.PointList[index+1];
 			}
-			if (preP.Y >p.Y&&llP.Y<=p.Y)
+			if (preP.Y >p.Y&&nextP.Y<=p.Y)
 				return true;
-			else if (preP.Y<=p.Y&&llP.Y>p.Y)
+			else if (preP.Y<=p.Y&&nextP.Y>p.Y)
 				return true;
 			return false;
 		}	
