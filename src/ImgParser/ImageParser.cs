@@ -1614,10 +1614,10 @@ public partial class ImageParser : System.Windows.Forms.Form
             {
                 // The position is clamped to the last pixel, so moving past the image edge still
                 // reads a valid grey value.
-                int r = e.X < roiImg.XPixelNo ? e.X : roiImg.XPixelNo - 1;
-                int c = e.Y < roiImg.YPixelNo ? e.Y : roiImg.YPixelNo - 1;
-                byte grayScale = roiImg.GetPointGrayscale(r, c);
-                statusBar.Text = new GrayPoint(r, c, grayScale).ToString();
+                int x = e.X < roiImg.XPixelNo ? e.X : roiImg.XPixelNo - 1;
+                int y = e.Y < roiImg.YPixelNo ? e.Y : roiImg.YPixelNo - 1;
+                byte grayScale = roiImg.GetPointGrayscale(x, y);
+                statusBar.Text = new GrayPoint(x, y, grayScale).ToString();
             }
 
             if (status == Status.SetOrigin || status == Status.SelectPoints)
@@ -1873,7 +1873,7 @@ public partial class ImageParser : System.Windows.Forms.Form
 			pos = (GrayPoint)work2DImg.NodeList[el[0]];
 			// The last element entry is the material zone. Zone 0 maps to black and zone
 			// MaterialZoneNo-1 maps to white.
-			int color=(int)(((double)el[el.Length-1]/(double)(work2DImg.MaterialZoneNo-1))*255);
+			int color=(int)(((double)el[el.Length-1]/(work2DImg.MaterialZoneNo-1))*255);
 			brush.Color = Color.FromArgb(color,color,color);
 			g.FillRectangle(brush,pos.X,pos.Y,work2DImg.ElementSize,work2DImg.ElementSize);
 		}
@@ -2042,9 +2042,9 @@ public partial class ImageParser : System.Windows.Forms.Form
 			}
 			// The current slice index is saved around MeshImage and restored afterwards, so the
 			// displayed slice stays the same after meshing.
-			int y=threeDImg.Work2DImgIndex;
+			int current=threeDImg.Work2DImgIndex;
 			threeDImg.MeshImage();
-			threeDImg.Work2DImgIndex=y;
+			threeDImg.Work2DImgIndex=current;
 			if(threeDImg.ElementList!=null)
 			{
 				work2DImg.NodeList = threeDImg.NodeList;
@@ -2723,7 +2723,7 @@ public partial class ImageParser : System.Windows.Forms.Form
 			startPos = temp;
 		}
 		checkNodes.Clear();
-		ArrayList suface = new ArrayList();
+		ArrayList faces = new ArrayList();
 		double volume=0;
 		for(int i=0;i<threeDImg.ElementList.Count;i++)
 		{
@@ -2747,61 +2747,61 @@ public partial class ImageParser : System.Windows.Forms.Form
 			double[] pos7 = (double[])threeDImg.NodeList[element[6]-1];
 			double[] pos8 = (double[])threeDImg.NodeList[element[7]-1];
 			// Each hexahedron yields six quad faces. Each face is stored as its four nodes, then
-			// its own index into suface, then a signed axis tag (±1 x, ±2 y, ±3 z). The face
+			// its own index into faces, then a signed axis tag (±1 x, ±2 y, ±3 z). The face
 			// centroid is added to checkNodes under that same index, so a centroid leads back to
 			// its face.
 			int j=checkNodes.Count;
-			suface.Add(new int[]{element[0],element[3],element[2],element[1],j,-3});
-			double a=(pos1[0]+pos2[0]+pos3[0]+pos4[0])/4.0;
-			double b=(pos1[1]+pos2[1]+pos3[1]+pos4[1])/4.0;
-			double tThick=(pos1[2]+pos2[2]+pos3[2]+pos4[2])/4.0;
-			checkNodes.Add(new IndexedNode(j,a,b,tThick));
+			faces.Add(new int[]{element[0],element[3],element[2],element[1],j,-3});
+			double centroidX=(pos1[0]+pos2[0]+pos3[0]+pos4[0])/4.0;
+			double centroidY=(pos1[1]+pos2[1]+pos3[1]+pos4[1])/4.0;
+			double centroidZ=(pos1[2]+pos2[2]+pos3[2]+pos4[2])/4.0;
+			checkNodes.Add(new IndexedNode(j,centroidX,centroidY,centroidZ));
 			j=checkNodes.Count;
-			suface.Add(new int[]{element[4],element[5],element[6],element[7],j,3});
-			a=(pos5[0]+pos6[0]+pos7[0]+pos8[0])/4.0;
-			b=(pos5[1]+pos6[1]+pos7[1]+pos8[1])/4.0;
-			// lThick is the z distance between the centroids of the bottom face (nodes 1-4) and
+			faces.Add(new int[]{element[4],element[5],element[6],element[7],j,3});
+			centroidX=(pos5[0]+pos6[0]+pos7[0]+pos8[0])/4.0;
+			centroidY=(pos5[1]+pos6[1]+pos7[1]+pos8[1])/4.0;
+			// thickness is the z distance between the centroids of the bottom face (nodes 1-4) and
 			// the top face (nodes 5-8). Width and length below are the matching y and x distances
 			// between opposite faces. Their product approximates the element volume for box-shaped
 			// elements.
-			double lThick = (pos5[2]+pos6[2]+pos7[2]+pos8[2])/4.0-tThick;
-			tThick = (pos5[2]+pos6[2]+pos7[2]+pos8[2])/4.0;
-			checkNodes.Add(new IndexedNode(j,a,b,tThick));
+			double thickness = (pos5[2]+pos6[2]+pos7[2]+pos8[2])/4.0-centroidZ;
+			centroidZ = (pos5[2]+pos6[2]+pos7[2]+pos8[2])/4.0;
+			checkNodes.Add(new IndexedNode(j,centroidX,centroidY,centroidZ));
 			j=checkNodes.Count;
-			suface.Add(new int[]{element[0],element[1],element[5],element[4],j,-2});
-			a=(pos1[0]+pos2[0]+pos6[0]+pos5[0])/4.0;
-			b=(pos1[1]+pos2[1]+pos6[1]+pos5[1])/4.0;
-			tThick=(pos1[2]+pos2[2]+pos6[2]+pos5[2])/4.0;
-			checkNodes.Add(new IndexedNode(j,a,b,tThick));
+			faces.Add(new int[]{element[0],element[1],element[5],element[4],j,-2});
+			centroidX=(pos1[0]+pos2[0]+pos6[0]+pos5[0])/4.0;
+			centroidY=(pos1[1]+pos2[1]+pos6[1]+pos5[1])/4.0;
+			centroidZ=(pos1[2]+pos2[2]+pos6[2]+pos5[2])/4.0;
+			checkNodes.Add(new IndexedNode(j,centroidX,centroidY,centroidZ));
 			j=checkNodes.Count;
-			suface.Add(new int[]{element[2],element[3],element[7],element[6],j,2});
-			a=(pos3[0]+pos4[0]+pos8[0]+pos7[0])/4.0;
-			double width=(pos3[1]+pos4[1]+pos8[1]+pos7[1])/4.0-b;
-			b=(pos3[1]+pos4[1]+pos8[1]+pos7[1])/4.0;
-			tThick=(pos3[2]+pos4[2]+pos8[2]+pos7[2])/4.0;
-			checkNodes.Add(new IndexedNode(j,a,b,tThick));
+			faces.Add(new int[]{element[2],element[3],element[7],element[6],j,2});
+			centroidX=(pos3[0]+pos4[0]+pos8[0]+pos7[0])/4.0;
+			double width=(pos3[1]+pos4[1]+pos8[1]+pos7[1])/4.0-centroidY;
+			centroidY=(pos3[1]+pos4[1]+pos8[1]+pos7[1])/4.0;
+			centroidZ=(pos3[2]+pos4[2]+pos8[2]+pos7[2])/4.0;
+			checkNodes.Add(new IndexedNode(j,centroidX,centroidY,centroidZ));
 			j=checkNodes.Count;
-			suface.Add(new int[]{element[0],element[4],element[7],element[3],j,-1});
-			a=(pos1[0]+pos5[0]+pos8[0]+pos4[0])/4.0;
-			b=(pos1[1]+pos5[1]+pos8[1]+pos4[1])/4.0;
-			tThick=(pos1[2]+pos5[2]+pos8[2]+pos4[2])/4.0;
-			checkNodes.Add(new IndexedNode(j,a,b,tThick));
+			faces.Add(new int[]{element[0],element[4],element[7],element[3],j,-1});
+			centroidX=(pos1[0]+pos5[0]+pos8[0]+pos4[0])/4.0;
+			centroidY=(pos1[1]+pos5[1]+pos8[1]+pos4[1])/4.0;
+			centroidZ=(pos1[2]+pos5[2]+pos8[2]+pos4[2])/4.0;
+			checkNodes.Add(new IndexedNode(j,centroidX,centroidY,centroidZ));
 			j=checkNodes.Count;
-			suface.Add(new int[]{element[1],element[2],element[6],element[5],j,1});
-			double length=(pos2[0]+pos3[0]+pos7[0]+pos6[0])/4.0-a;
-			a=(pos2[0]+pos3[0]+pos7[0]+pos6[0])/4.0;
-			b=(pos2[1]+pos3[1]+pos7[1]+pos6[1])/4.0;
-			tThick=(pos2[2]+pos3[2]+pos7[2]+pos6[2])/4.0;
-			checkNodes.Add(new IndexedNode(j,a,b,tThick));
+			faces.Add(new int[]{element[1],element[2],element[6],element[5],j,1});
+			double length=(pos2[0]+pos3[0]+pos7[0]+pos6[0])/4.0-centroidX;
+			centroidX=(pos2[0]+pos3[0]+pos7[0]+pos6[0])/4.0;
+			centroidY=(pos2[1]+pos3[1]+pos7[1]+pos6[1])/4.0;
+			centroidZ=(pos2[2]+pos3[2]+pos7[2]+pos6[2])/4.0;
+			checkNodes.Add(new IndexedNode(j,centroidX,centroidY,centroidZ));
 			// volume starts at 0, so the first element is always logged. After that, a line is
 			// logged only when the volume differs from the previous element's. A mesh of equal
 			// boxes therefore logs just once.
-			if(Math.Abs(volume-length*width*lThick)>double.Epsilon)
+			if(Math.Abs(volume-length*width*thickness)>double.Epsilon)
 			{
-				writeCheck.WriteLine("ElementVolume is changed from {0} to {1} at the following element",volume,length*width*lThick);
+				writeCheck.WriteLine("ElementVolume is changed from {0} to {1} at the following element",volume,length*width*thickness);
 				for(j=0; j<element.Length;j++)
 					writeCheck.Write("{0,6}",element[j]);
-				volume = length*width*lThick;
+				volume = length*width*thickness;
 				writeCheck.WriteLine();
 			}
 		}
@@ -2819,8 +2819,8 @@ public partial class ImageParser : System.Windows.Forms.Form
 				if(lastNode.Index==-1)
 				{
 					writeCheck.WriteLine("More than two surface elements overlapped at:");
-					for(int j=0;j<((int[])suface[node.Index]).Length;j++)
-						writeCheck.Write("{0,6}",((int[])suface[node.Index])[j]);
+					for(int j=0;j<((int[])faces[node.Index]).Length;j++)
+						writeCheck.Write("{0,6}",((int[])faces[node.Index])[j]);
 					writeCheck.WriteLine();
 				}
 				node.Index=-1;
@@ -2829,14 +2829,14 @@ public partial class ImageParser : System.Windows.Forms.Form
 			}
 			lastNode=node;
 		}
-		// The surviving index values point back into suface, because each centroid was created
+		// The surviving index values point back into faces, because each centroid was created
 		// with the face's position as its Index.
 		threeDImg.SurfaceElementList = new ArrayList();
 		for(int i=0;i<checkNodes.Count;i++)
 		{
 			int index=((IndexedNode)checkNodes[i]).Index;
 			if(index!=-1)
-				threeDImg.SurfaceElementList.Add(suface[index]);
+				threeDImg.SurfaceElementList.Add(faces[index]);
 		}
 		writeCheck.Close();
 		StreamWriter newWriter=new StreamWriter("nodes.txt");

@@ -18,10 +18,10 @@ namespace ImgParser
 		/// <summary>
 		/// The caller reads the entered text through Content() after the dialog closes.
 		/// </summary>
-		public InputDialog(string inputDialog, string subjectName)
+		public InputDialog(string caption, string subjectName)
 		{
 			InitializeComponent();
-			this.Text=inputDialog;
+			this.Text=caption;
 			this.subject.Text=subjectName;
 		}
 
