@@ -389,25 +389,23 @@ namespace ImageParser
                 // position anywhere. The position is therefore set explicitly afterwards.
                 BinaryReader reader = new BinaryReader(
                     System.IO.File.Open(open.FileName, FileMode.Open));
-                Bitmap i = new Bitmap(reader.BaseStream);
+                Bitmap image = new Bitmap(reader.BaseStream);
                 // This offset assumes a 54-byte BMP header followed by 4 bytes per pixel. For
                 // example, a 16×16 image gives 16*16*4+54 = 1078, and the source X is read from
                 // that position.
-                reader.BaseStream.Position = i.Width * i.Height * 4 + 54;
+                reader.BaseStream.Position = image.Width * image.Height * 4 + 54;
                 int x = reader.ReadInt32();
                 int y = reader.ReadInt32();
 
                 // Assigning Source replaces the previous image and raises OnSourceChange, which
                 // repaints the main panel.
-                Program.Project.Source = new CIMAGE(i);
+                Program.Project.Source = new CIMAGE(image);
                 Program.Project.Source.Location = new Point(x, y);
                 Program.Project.Source.OnLocationChange += panelMain.Invalidate;
                 // The file's sprites replace those already there, as New clears them.
                 FLPSprites.Controls.Clear();
                 Program.Project.Sprites.Clear();
                 Program.Project.SpriteRecords.Clear();
-                
-                int e;
 
                 // Four ints are read for each palette, in the same order that Save wrote them.
                 foreach (PALETTE p in Program.Project.PalettesAll)
@@ -430,13 +428,11 @@ namespace ImageParser
                     else b.Palette = Program.Project.PalettesBackground[index];
                 }
 
-                e = reader.ReadInt32();
-                int max = 0;
+                int spriteCount = reader.ReadInt32();
 
-                for (int h = 0; h < e; h++)
+                for (int h = 0; h < spriteCount; h++)
                 {
                     int id = reader.ReadInt32();
-                    max = Math.Max(id, max);
                     int psX = reader.ReadInt32();
                     int psY = reader.ReadInt32();
                     // Loaded sprites are created here and wired to repaint the panel before they

@@ -29,9 +29,9 @@ namespace NES.Classes
         public CPROJECT()
         {
             // Background palettes come first, as Save and Open expect.
-            PalettesAll = new PALETTE[8];
+            PalettesAll = new PALETTE[PalettesBackground.Length + PalettesSprites.Length];
             PalettesBackground.CopyTo(PalettesAll, 0);
-            PalettesSprites.CopyTo(PalettesAll, 4);
+            PalettesSprites.CopyTo(PalettesAll, PalettesBackground.Length);
 
             // Row by row, so block (column, row) is Blocks[row * COLUMNS + column].
             for (int row = 0; row < ROWS; row++)
